@@ -1,0 +1,172 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using UnityEngine;
+
+// Unity's part: the game scene built in code, frames of 1/60 s, and touches, tilt, keys and
+// clicks from typed commands.
+public class Game
+{
+	public GameObject root;
+	public GameObject car;
+	public TextMesh tap;
+	public TextMesh score;
+	public TextMesh highscore;
+	public TextMesh nhs;
+	public TextMesh fpsLabel;
+
+	public Game()
+	{
+		Engine.Reset();
+		UnityEngine.Random.seed = 7;
+		root = Make("start", null, 0, 0, 5);
+		var game = root.AddComponent<start>();
+		var obstacles = root.AddComponent<obstacle>();
+		var spawner = root.AddComponent<TerrainSpawner>();
+		root.AddComponent<backButton>();
+		var counter = root.AddComponent<fps>();
+		Sound(root, "music");
+		car = Make("car", root, 0, 0, 0);
+		car.AddComponent<Collider>().size = new Vector3(3, 3, 6);
+		Sound(car, "crash");
+		var plane = Make("plane", root, 0, 0, 0);
+		Clips(plane, 1, "up", "down");
+		var cam = Make("cam", root, 0, 0, 0);
+		Clips(cam, 1, "death", "cam");
+		car.AddComponent<killplayer>().cam = cam.transform;
+		game.car = car.transform;
+		game.plane = plane.transform;
+		game.cam = cam.transform;
+		game.a = Make("a", root, 0, 0, 0).transform;
+		game.ac = Make("ac", root, 0, 0, 0).transform;
+		game.dac = Make("dac", root, 0, 0, 0).transform;
+		game.tap = tap = Text("tap");
+		game.score = score = Text("score");
+		game.highscore = highscore = Text("highscore");
+		game.nhs = nhs = Text("nhs");
+		game.rate = Text("rate");
+		counter.FpsLabel = fpsLabel = Text("FpsLabel");
+		for (int i = 1; i <= 4; i++)
+		{
+			var terrain = Make("Terrain" + i, null, 0, 0, 0);
+			terrain.AddComponent<killerrain>().player = car.transform;
+			typeof(TerrainSpawner).GetField("Terrain" + i).SetValue(spawner, terrain.transform);
+		}
+		for (int i = 1; i <= 12; i++)
+		{
+			var ob = new GameObject("ob" + i) { prefab = true };
+			ob.AddComponent<Collider>().size = new Vector3(4, 6, 4);
+			if (i % 2 == 1)
+			{
+				ob.AddComponent<killob>().player = car.transform;
+			}
+			else
+			{
+				ob.AddComponent<move>();
+			}
+			typeof(obstacle).GetField("Obstacle" + i).SetValue(obstacles, ob.transform);
+		}
+		// The scene's first frame runs before any input, as when Unity loads it.
+		Frame();
+	}
+
+	static GameObject Make(string name, GameObject parent, float x, float y, float z)
+	{
+		var o = new GameObject(name);
+		o.transform.parent = parent?.transform;
+		o.transform.localPosition = new Vector3(x, y, z);
+		return o;
+	}
+
+	static void Clips(GameObject o, float length, params string[] names)
+	{
+		var animation = o.GetComponent<Animation>() ?? o.AddComponent<Animation>();
+		foreach (var name in names)
+		{
+			animation.AddClip(new AnimationClip { name = name, length = length }, name);
+		}
+	}
+
+	static AudioSource Sound(GameObject o, string clip)
+	{
+		var source = o.AddComponent<AudioSource>();
+		source.clip = new AudioClip { name = clip };
+		return source;
+	}
+
+	TextMesh Text(string name)
+	{
+		return Make(name, root, 0, 0, 0).AddComponent<TextMesh>();
+	}
+
+	// Runs one command and gives the status line, or an error line for a command it does not know.
+	public string Run(string line)
+	{
+		var words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+		var n = words.Skip(1).Select(w => float.TryParse(w, out var f) ? f : float.NaN).ToArray();
+		switch (n.Any(float.IsNaN) ? "" : words.FirstOrDefault() + "/" + n.Length)
+		{
+			case "wait/1":
+				for (int i = 0; i < n[0]; i++)
+				{
+					Frame();
+				}
+				break;
+			case "tap/2":
+				Frame(Touch(TouchPhase.Began, n[0], n[1]));
+				Frame(Touch(TouchPhase.Ended, n[0], n[1]));
+				break;
+			case "hold/3":
+				Frame(Touch(TouchPhase.Began, n[0], n[1]));
+				for (int i = 0; i < n[2]; i++)
+				{
+					Frame(Touch(TouchPhase.Stationary, n[0], n[1]));
+				}
+				Frame(Touch(TouchPhase.Ended, n[0], n[1]));
+				break;
+			case "swipe/4":
+				Frame(Touch(TouchPhase.Began, n[0], n[1]));
+				Frame(Touch(TouchPhase.Moved, n[2], n[3]));
+				Frame(Touch(TouchPhase.Ended, n[2], n[3]));
+				break;
+			case "tilt/1":
+				Input.acceleration = new Vector3(n[0], 0, 0);
+				break;
+			case "back/0":
+				Input.keys.Add(KeyCode.Escape);
+				Frame();
+				break;
+			case "click/2":
+				GUI.click = new Vector2(n[0], n[1]);
+				Frame();
+				break;
+			default:
+				return "error: not a command: " + line;
+		}
+		return Status();
+	}
+
+	static Touch Touch(TouchPhase phase, float x, float y)
+	{
+		return new Touch { phase = phase, position = new Vector2(x, y) };
+	}
+
+	static void Frame(params Touch[] touches)
+	{
+		Input.touches = touches;
+		Engine.Step(1 / 60f);
+		Input.keys.Clear();
+		GUI.click = null;
+	}
+
+	public string Status()
+	{
+		return $"pos={start.pos} npos={start.npos} speed={start.speed} z={root.transform.position.z} score=\"{score.text}\" highscore=\"{highscore.text}\" tap=\"{tap.text}\" record={nhs.active.ToString().ToLower()} carx={car.transform.position.x} obstacles={Copies("ob").Count} segments={Copies("Terrain").Count} fps=\"{fpsLabel.text}\"";
+	}
+
+	// The copies alive of the objects whose names start with prefix.
+	public static List<GameObject> Copies(string prefix)
+	{
+		return Engine.objects.Where(o => o.name.StartsWith(prefix) && o.name.EndsWith("(Clone)")).ToList();
+	}
+}
