@@ -14,6 +14,10 @@ public class Game
 	public TextMesh highscore;
 	public TextMesh nhs;
 	public TextMesh fpsLabel;
+	public gesturedetection2 gesture;
+	public GameObject player;
+	public GameObject model;
+	GameObject cam;
 
 	public Game()
 	{
@@ -31,7 +35,7 @@ public class Game
 		Sound(car, "crash");
 		var plane = Make("plane", root, 0, 0, 0);
 		Clips(plane, 1, "up", "down");
-		var cam = Make("cam", root, 0, 0, 0);
+		cam = Make("cam", root, 0, 0, 0);
 		Clips(cam, 1, "death", "cam");
 		car.AddComponent<killplayer>().cam = cam.transform;
 		game.car = car.transform;
@@ -46,10 +50,39 @@ public class Game
 		game.nhs = nhs = Text("nhs");
 		game.rate = Text("rate");
 		counter.FpsLabel = fpsLabel = Text("FpsLabel");
+		gesture = root.AddComponent<gesturedetection2>();
+		player = Make("player", root, 0, 0, 0);
+		player.AddComponent<Rigidbody>();
+		model = Make("model", player, 0, 0, 0);
+		Clips(model, 0.34f, "jump");
+		Clips(model, 0.5f, "roll1");
+		Clips(model, 1, "runNoWeap", "die");
+		Make("Bip001", model, 0, 1, 0).AddComponent<Collider>().size = new Vector3(1, 2, 1);
+		gesture.player = player.transform;
+		gesture.mummy = gesture.soldier = model.transform;
+		var pictures = Enumerable.Range(1, 5).Select(i => new GameObject("picture" + i) { prefab = true }.transform).ToList();
 		for (int i = 1; i <= 4; i++)
 		{
 			var terrain = Make("Terrain" + i, null, 0, 0, 0);
 			terrain.AddComponent<killerrain>().player = car.transform;
+			Trap<killnojumb>(terrain, 60);
+			Trap<killnoroll>(terrain, 100);
+			Trap<killnojumborroll>(terrain, 140);
+			for (int z = 26; z <= 34; z += 4)
+			{
+				var coin = Make("coin", terrain, 0, 1, z);
+				coin.AddComponent<coinpick>();
+				coin.AddComponent<coinrotation>();
+				coin.AddComponent<Renderer>();
+				coin.AddComponent<Collider>().size = new Vector3(1, 1, 1);
+				Sound(coin, "coin");
+			}
+			var wall = Make("wall", terrain, -6, 0, 20).AddComponent<pictur>();
+			wall.p1 = pictures[0];
+			wall.p2 = pictures[1];
+			wall.p3 = pictures[2];
+			wall.p4 = pictures[3];
+			wall.p5 = pictures[4];
 			typeof(TerrainSpawner).GetField("Terrain" + i).SetValue(spawner, terrain.transform);
 		}
 		for (int i = 1; i <= 12; i++)
@@ -68,6 +101,20 @@ public class Game
 		}
 		// The scene's first frame runs before any input, as when Unity loads it.
 		Frame();
+	}
+
+	// A trap across the runner's three lanes; its script kills unless the runner jumps or rolls as it needs.
+	void Trap<T>(GameObject terrain, float z) where T : MonoBehaviour, new()
+	{
+		var trap = Make("trap", terrain, 0, 1, z);
+		trap.AddComponent<Collider>().size = new Vector3(10, 4, 2);
+		trap.AddComponent<AudioSource>();
+		dynamic kill = trap.AddComponent<T>();
+		kill.soldier = model.transform;
+		kill.player = player.transform;
+		kill.cam = cam.transform;
+		kill.hit = new AudioClip { name = "hit" };
+		kill.man = new AudioClip { name = "man" };
 	}
 
 	static GameObject Make(string name, GameObject parent, float x, float y, float z)
@@ -161,7 +208,7 @@ public class Game
 
 	public string Status()
 	{
-		return $"pos={start.pos} npos={start.npos} speed={start.speed} z={root.transform.position.z} score=\"{score.text}\" highscore=\"{highscore.text}\" tap=\"{tap.text}\" record={nhs.active.ToString().ToLower()} carx={car.transform.position.x} obstacles={Copies("ob").Count} segments={Copies("Terrain").Count} fps=\"{fpsLabel.text}\"";
+		return $"pos={start.pos} npos={start.npos} speed={start.speed} z={root.transform.position.z} score=\"{score.text}\" highscore=\"{highscore.text}\" tap=\"{tap.text}\" record={nhs.active.ToString().ToLower()} carx={car.transform.position.x} obstacles={Copies("ob").Count} segments={Copies("Terrain").Count} fps=\"{fpsLabel.text}\" lane={gesture.lanePosition} playerx={player.transform.position.x} coins={Engine.objects.Count(o => o.GetComponent<coinpick>() != null && !o.renderer.enabled)} pictures={Copies("picture").Count}";
 	}
 
 	// The copies alive of the objects whose names start with prefix.

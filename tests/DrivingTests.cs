@@ -20,6 +20,14 @@ public class DrivingTests
 		return new Game();
 	}
 
+	// The driving jobs without the runner, whom the traps would kill at z 60.
+	static Game NewDrive(string prefs = null)
+	{
+		var game = NewGame(prefs);
+		game.player.active = false;
+		return game;
+	}
+
 	public static string Value(string status, string key)
 	{
 		return Regex.Match(status, key + "=(\"[^\"]*\"|\\S+)").Groups[1].Value.Trim('"');
@@ -39,7 +47,7 @@ public class DrivingTests
 	[Fact]
 	public void MenuStartsPlayOnLowTapAndOpensStoreOnHighTap()
 	{
-		var game = NewGame();
+		var game = NewDrive();
 		var status = game.Run("wait 1");
 		Assert.Equal("Tap To Play", Value(status, "tap"));
 		Assert.Equal("HighScore : 0", Value(status, "highscore"));
@@ -51,7 +59,7 @@ public class DrivingTests
 	[Fact]
 	public void DrivingAcceleratesBrakesCoastsAndSteers()
 	{
-		var game = NewGame();
+		var game = NewDrive();
 		game.Run("tap 100 300");
 		Assert.Equal(30, start.speed);
 		game.Run("hold 600 300 40");
@@ -81,7 +89,7 @@ public class DrivingTests
 	public void CrashShowsScoreAndSavesOnlyABeatenRecord()
 	{
 		var prefs = Path.GetTempFileName();
-		var game = NewGame(prefs);
+		var game = NewDrive(prefs);
 		var status = PlayUntilCrash(game);
 		Assert.Contains("play crash", output.ToString());
 		var score = int.Parse(Value(status, "score"));
@@ -94,7 +102,7 @@ public class DrivingTests
 		Assert.Contains("open market://details?id=com.example.drivinggame.two", output.ToString());
 		Assert.Equal("Tap To Play", Value(game.Run("tap 300 300"), "tap"));
 
-		game = NewGame(prefs);
+		game = NewDrive(prefs);
 		Assert.Equal("HighScore : " + score, Value(game.Run("wait 1"), "highscore"));
 		PlayerPrefs.SetInt("Ghs", 100000);
 		status = PlayUntilCrash(game);
@@ -105,7 +113,7 @@ public class DrivingTests
 	[Fact]
 	public void BackKeyReturnsToMenuThenQuits()
 	{
-		var game = NewGame();
+		var game = NewDrive();
 		game.Run("tap 300 300");
 		game.Run("back");
 		Assert.Equal("Tap To Play", Value(game.Run("wait 1"), "tap"));
@@ -120,7 +128,7 @@ public class DrivingTests
 	[Fact]
 	public void ObstaclesComeInRowsOfTwoOrThreeAndGo()
 	{
-		var game = NewGame();
+		var game = NewDrive();
 		game.Run("tap 300 300");
 		Assert.InRange(int.Parse(Value(game.Run("wait 1"), "obstacles")), 6, 9);
 		var copies = Game.Copies("ob");
@@ -141,7 +149,7 @@ public class DrivingTests
 	[Fact]
 	public void TerrainKeepsOneSegmentAheadAndClearsOnMenu()
 	{
-		var game = NewGame();
+		var game = NewDrive();
 		game.Run("tap 300 300");
 		var templates = Enumerable.Range(1, 4).Select(i => Engine.objects.First(o => o.name == "Terrain" + i)).ToList();
 		var shown = templates[start.t < 10 ? 0 : start.t < 20 ? 3 : start.t < 30 ? 2 : 1];
@@ -160,7 +168,7 @@ public class DrivingTests
 	[Fact]
 	public void FpsLabelShowsTheAverageOverHalfASecond()
 	{
-		var game = NewGame();
+		var game = NewDrive();
 		Assert.Equal("0", Value(game.Run("wait 29"), "fps"));
 		Assert.Equal(60, float.Parse(Value(game.Run("wait 2"), "fps")), 0.01f);
 	}
