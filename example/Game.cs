@@ -17,6 +17,8 @@ public class Game
 	public gesturedetection2 gesture;
 	public GameObject player;
 	public GameObject model;
+	public MS_AssaultBehavior soldier;
+	public MS_AnimSequencePlayer sequence;
 	GameObject cam;
 
 	public Game()
@@ -98,6 +100,43 @@ public class Game
 				ob.AddComponent<move>();
 			}
 			typeof(obstacle).GetField("Obstacle" + i).SetValue(obstacles, ob.transform);
+		}
+		var menu = Make("effects", null, 0, 0, 0).AddComponent<EffectMenu>();
+		for (int i = 1; i <= 6; i++)
+		{
+			var effect = new GameObject("Type0" + i) { prefab = true };
+			typeof(EffectMenu).GetField("Type0" + i).SetValue(menu, effect.transform);
+			if (i <= 3)
+			{
+				effect.AddComponent<Operate>();
+				continue;
+			}
+			var timed = effect.AddComponent<TimedObjectDestructor>();
+			timed.timeOut = 2;
+			timed.detachChildren = i == 6;
+		}
+		Make("spark", menu.Type06.gameObject, 0, 1, 0);
+		soldier = Make("soldier", null, 30, 0, 0).AddComponent<MS_AssaultBehavior>();
+		Clips(soldier.gameObject, 0.6f, "run");
+		Clips(soldier.gameObject, 0.8666667f, "roll");
+		Clips(soldier.gameObject, 0.93333334f, "jump");
+		Clips(soldier.gameObject, 1, "aim");
+		Clips(soldier.gameObject, 0.33333334f, "singleShot");
+		Clips(soldier.gameObject, 0.4f, "multiShot");
+		var bone = soldier.gameObject;
+		foreach (var name in "Bip001/Bip001 Pelvis/Bip001 Spine/Bip001 Neck/Bip001 R Clavicle/Bip001 R UpperArm/Bip001 R Forearm/Bip001 R Hand/gunHolder/weapon/Muzzle".Split('/'))
+		{
+			bone = Make(name, bone, 0, 0.1f, 0);
+		}
+		sequence = Make("sequence", null, -30, 0, 0).AddComponent<MS_AnimSequencePlayer>();
+		Clips(sequence.gameObject, 1, "idle");
+		Clips(sequence.gameObject, 1.5f, "walk");
+		Clips(sequence.gameObject, 0.5f, "wave");
+		// Looping clips: the player itself moves on once a clip's length has passed.
+		sequence.anims = new[] { "idle", "walk", "wave" }.Select(n => sequence.animation[n].clip).ToArray();
+		foreach (var clip in sequence.anims)
+		{
+			clip.wrapMode = WrapMode.Loop;
 		}
 		// The scene's first frame runs before any input, as when Unity loads it.
 		Frame();
@@ -208,7 +247,7 @@ public class Game
 
 	public string Status()
 	{
-		return $"pos={start.pos} npos={start.npos} speed={start.speed} z={root.transform.position.z} score=\"{score.text}\" highscore=\"{highscore.text}\" tap=\"{tap.text}\" record={nhs.active.ToString().ToLower()} carx={car.transform.position.x} obstacles={Copies("ob").Count} segments={Copies("Terrain").Count} fps=\"{fpsLabel.text}\" lane={gesture.lanePosition} playerx={player.transform.position.x} coins={Engine.objects.Count(o => o.GetComponent<coinpick>() != null && !o.renderer.enabled)} pictures={Copies("picture").Count}";
+		return $"pos={start.pos} npos={start.npos} speed={start.speed} z={root.transform.position.z} score=\"{score.text}\" highscore=\"{highscore.text}\" tap=\"{tap.text}\" record={nhs.active.ToString().ToLower()} carx={car.transform.position.x} obstacles={Copies("ob").Count} segments={Copies("Terrain").Count} fps=\"{fpsLabel.text}\" lane={gesture.lanePosition} playerx={player.transform.position.x} coins={Engine.objects.Count(o => o.GetComponent<coinpick>() != null && !o.renderer.enabled)} pictures={Copies("picture").Count} effects={Copies("Type").Count} assault={soldier.state} shots={Copies("SniperFire").Count + Copies("TripleFire").Count} sequence={sequence.anims.FirstOrDefault(c => sequence.animation.IsPlaying(c.name))?.name}";
 	}
 
 	// The copies alive of the objects whose names start with prefix.

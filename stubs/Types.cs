@@ -217,9 +217,16 @@ namespace UnityEngine
 	{
 	}
 
+	public enum WrapMode
+	{
+		Once,
+		Loop
+	}
+
 	public class AnimationClip : Object
 	{
 		public float length;
+		public WrapMode wrapMode;
 	}
 
 	public class AnimationState
@@ -282,7 +289,11 @@ namespace UnityEngine
 			foreach (var s in states.Values.Where(s => s.playing).ToList())
 			{
 				s.time += deltaTime * s.speed;
-				if (s.time > s.clip.length)
+				if (s.time > s.clip.length && s.clip.wrapMode == WrapMode.Loop)
+				{
+					s.time -= s.clip.length;
+				}
+				else if (s.time > s.clip.length)
 				{
 					s.playing = false;
 					if (queued != null)
