@@ -173,11 +173,9 @@ public class Game
 		}
 	}
 
-	static AudioSource Sound(GameObject o, string clip)
+	static void Sound(GameObject o, string clip)
 	{
-		var source = o.AddComponent<AudioSource>();
-		source.clip = new AudioClip { name = clip };
-		return source;
+		o.AddComponent<AudioSource>().clip = new AudioClip { name = clip };
 	}
 
 	TextMesh Text(string name)

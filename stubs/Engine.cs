@@ -221,7 +221,7 @@ namespace UnityEngine
 			Engine.objects.Add(this);
 		}
 
-		public bool live => !destroyed && (transform.parent == null ? !prefab : transform.parent.gameObject.live);
+		internal bool live => !destroyed && (transform.parent == null ? !prefab : transform.parent.gameObject.live);
 
 		public bool activeInHierarchy => active && (transform.parent == null ? live : transform.parent.gameObject.activeInHierarchy);
 
@@ -351,9 +351,10 @@ namespace UnityEngine
 			Translate(new Vector3(x, y, z));
 		}
 
+		// Only about the world's axes, as the scripts call it.
 		public void Rotate(float x, float y, float z, Space relativeTo)
 		{
-			rotation = relativeTo == Space.World ? Quaternion.Euler(x, y, z) * rotation : rotation * Quaternion.Euler(x, y, z);
+			rotation = Quaternion.Euler(x, y, z) * rotation;
 		}
 
 		public Transform Find(string path)

@@ -121,8 +121,7 @@ namespace UnityEngine
 
 	public enum Space
 	{
-		World,
-		Self
+		World
 	}
 
 	// Set by the example each frame.
