@@ -82,6 +82,22 @@ public class RunnerTests
 		// The last knock-back left the runner 1 behind the start object.
 		Assert.Equal(2, start.pos);
 		Assert.InRange(game.root.transform.position.z, 99, 100.5f);
+
+		// The traps look at the soldier, so a roll must play on it too when the mummy is another model.
+		game = NewGame();
+		var mummy = new GameObject("mummy").AddComponent<Animation>();
+		foreach (var name in new[] { "jump", "roll1", "runNoWeap" })
+		{
+			mummy.AddClip(new AnimationClip { name = name, length = 0.5f }, name);
+		}
+		game.gesture.mummy = mummy.transform;
+		game.Run("tap 500 300");
+		DriveTo(game, 50);
+		game.Run("swipe 500 300 500 400");
+		DriveTo(game, 95);
+		game.Run("swipe 500 400 500 300");
+		DriveTo(game, 110);
+		Assert.Equal(1, start.pos);
 	}
 
 	[Fact]

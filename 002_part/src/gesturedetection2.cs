@@ -116,8 +116,7 @@ public class gesturedetection2 : MonoBehaviour
 					this.moving = true;
 					this.mummy.transform.animation["jump"].speed = 0.85f;
 					this.mummy.animation.CrossFade("jump");
-					// killnojumb checks the soldier's jump animation to spare the runner, and a
-					// roll doesn't play it.
+					// The traps check the soldier's jump and roll1 animations to spare the runner.
 					this.soldier.transform.animation.Play("jump");
 					this.mummy.animation.CrossFadeQueued("runNoWeap");
 				}
@@ -126,6 +125,7 @@ public class gesturedetection2 : MonoBehaviour
 					this.moving = true;
 					this.mummy.transform.animation["roll1"].speed = 1.5f;
 					this.mummy.animation.CrossFade("roll1");
+					this.soldier.transform.animation.Play("roll1");
 					this.mummy.animation.CrossFadeQueued("runNoWeap");
 				}
 				// Left needs lane 0 or 1 and right needs -1 or 0, which keeps lanePosition within
