@@ -164,7 +164,7 @@ public class Game
 		return o;
 	}
 
-	static void Clips(GameObject o, float length, params string[] names)
+	public static void Clips(GameObject o, float length, params string[] names)
 	{
 		var animation = o.GetComponent<Animation>() ?? o.AddComponent<Animation>();
 		foreach (var name in names)

@@ -85,11 +85,8 @@ public class RunnerTests
 
 		// The traps look at the soldier, so a roll must play on it too when the mummy is another model.
 		game = NewGame();
-		var mummy = new GameObject("mummy").AddComponent<Animation>();
-		foreach (var name in new[] { "jump", "roll1", "runNoWeap" })
-		{
-			mummy.AddClip(new AnimationClip { name = name, length = 0.5f }, name);
-		}
+		var mummy = new GameObject("mummy");
+		Game.Clips(mummy, 0.5f, "jump", "roll1", "runNoWeap");
 		game.gesture.mummy = mummy.transform;
 		game.Run("tap 500 300");
 		DriveTo(game, 50);
