@@ -26,7 +26,7 @@ public class fps : UnityEngine.MonoBehaviour
 		// Averages over at least m_refreshTime seconds, e.g. 30 frames counted in 0.5 s gives 60.
 		if( m_timeCounter >= m_refreshTime )
 		{
-			m_lastFramerate = (float)(UnityScript.Lang.UnityBuiltins.parseFloat( m_frameCounter / m_timeCounter ));
+			m_lastFramerate = m_frameCounter / m_timeCounter;
 			m_frameCounter = 0;
 			m_timeCounter = 0;
 		}
@@ -38,7 +38,7 @@ public class fps : UnityEngine.MonoBehaviour
 		
 		// Written every frame but holds the last average, so it reads 0 until the first window
 		// completes.
-		FpsLabel.text = Boo.Lang.Runtime.RuntimeServices.op_Addition( string.Empty, (object)m_lastFramerate );
+		FpsLabel.text = m_lastFramerate.ToString();
 	}
 	
 }

@@ -3,8 +3,6 @@ using System;
 using System.Collections;
 
 using UnityEngine;
-using Boo.Lang.Runtime;
-using Boo.Lang;
 
 [Serializable]
 public class gesturedetection2 : MonoBehaviour
@@ -42,9 +40,9 @@ public class gesturedetection2 : MonoBehaviour
 	/// <summary>
 	/// Each lane change moves the player 3 units in x over 0.1 s.
 	/// </summary>
-	public virtual void  updateSwipe( object right)
+	public virtual void  updateSwipe( bool right)
 	{
-		if (RuntimeServices.ToBool(right) == true)
+		if (right)
 		{
 			this.lanePosition++;
 			this.StartCoroutine(this.jumpObject(this.player, this.player.transform.position, new Vector3(this.player.transform.position.x + 3, this.player.transform.position.y, this.player.transform.position.z), 0.1f));

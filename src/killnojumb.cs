@@ -3,8 +3,6 @@ using System;
 using System.Collections;
 
 using UnityEngine;
-using Boo.Lang.Runtime;
-using Boo.Lang;
 
 [Serializable]
 public class killnojumb : MonoBehaviour
@@ -37,7 +35,7 @@ public class killnojumb : MonoBehaviour
 	/// </summary>
 	public virtual IEnumerator OnTriggerEnter( Collider other)
 	{
-		 Debug.Log("" + other.gameObject.transform.name);
+		Debug.Log(other.gameObject.transform.name);
 		// A hit from the collider named Bip001 kills unless the soldier's jump animation is
 		// playing.
 		if ((other.gameObject.transform.name == "Bip001") && (!this.soldier.animation.IsPlaying("jump")))

@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Boo.Lang.Runtime;
 
 [Serializable]
 public class killnojumborroll : MonoBehaviour
@@ -32,7 +31,7 @@ public class killnojumborroll : MonoBehaviour
 
 	public virtual System.Collections.IEnumerator OnTriggerEnter(Collider o)
 	{
-		Debug.Log(RuntimeServices.op_Addition(string.Empty, o.gameObject.transform.name));
+		Debug.Log(o.gameObject.transform.name);
 		if (o.gameObject.transform.name == "Bip001")
 		{
 			// Only a hit while neither "jump" nor "roll1" is playing kills; either animation lets

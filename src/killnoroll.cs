@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Boo.Lang.Runtime;
 
 [Serializable]
 public class killnoroll : MonoBehaviour
@@ -29,7 +28,7 @@ public class killnoroll : MonoBehaviour
 
 	public virtual System.Collections.IEnumerator OnTriggerEnter(Collider o)
 	{
-		Debug.Log(RuntimeServices.op_Addition(string.Empty, o.gameObject.transform.name));
+		Debug.Log(o.gameObject.transform.name);
 		if (o.gameObject.transform.name == "Bip001")
 		{
 			// Only a roll avoids this trap; a jump still kills here.

@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Boo.Lang.Runtime;
 
 [Serializable]
 public class killplayer : MonoBehaviour
@@ -9,7 +8,7 @@ public class killplayer : MonoBehaviour
 
 	public virtual void OnTriggerEnter(Collider o)
 	{
-		Debug.Log(RuntimeServices.op_Addition(string.Empty, o.gameObject.transform.name));
+		Debug.Log(o.gameObject.transform.name);
 		// Any collider whose name starts with "ob" kills at once, with no jump or roll check and
 		// no delay.
 		if (o.gameObject.transform.name.StartsWith("ob"))

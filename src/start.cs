@@ -1,4 +1,3 @@
-using Boo.Lang.Runtime;
 using System.Collections;
 using UnityEngine;
 using UnityScript.Lang;
@@ -59,7 +58,7 @@ public class start : MonoBehaviour
 			plane.transform.localPosition = new Vector3(0, 0.1879857f, 1.380944f);
 			cam.transform.localPosition = new Vector3(0, 16, -12);
 			this.transform.position = new Vector3(0, 0, 5);
-			highscore.text = RuntimeServices.op_Addition("HighScore : ", PlayerPrefs.GetInt("Ghs", 0));
+			highscore.text = "HighScore : " + PlayerPrefs.GetInt("Ghs", 0);
 			tap.text = "Tap To Play";
 			score.active = false;
 			nhs.active = false;
@@ -159,7 +158,7 @@ public class start : MonoBehaviour
 			// instead of snapping to it.
 			car.transform.position = Vector3.Lerp(car.transform.position, new Vector3(xRotation * -38, car.transform.position.y, car.transform.position.z), 0.1f);
 			this.transform.Translate(Vector3.forward * Time.deltaTime * speed);
-			score.text = RuntimeServices.op_Addition(string.Empty, UnityBuiltins.parseInt(this.transform.position.z));
+			score.text = UnityBuiltins.parseInt(this.transform.position.z).ToString();
 			// hs keeps the integer distance; it is compared with and saved as the best score when
 			// pos becomes 2.
 			hs = UnityBuiltins.parseInt(this.transform.position.z);
@@ -177,7 +176,7 @@ public class start : MonoBehaviour
 				ac.active = false;
 				dac.active = false;
 				plane.transform.animation.Play("down");
-				highscore.text = RuntimeServices.op_Addition(" score : ", hs);
+				highscore.text = " score : " + hs;
 				// The best score is written only when beaten, and the new-record text is shown
 				// only then.
 				if (PlayerPrefs.GetInt("Ghs", 0) < hs)
