@@ -42,15 +42,15 @@ public class TerrainSpawner : UnityEngine.MonoBehaviour
 			Terrain4.gameObject.active = false;
 			once = false;
 			// Below 10 uses Terrain1, below 20 Terrain4, below 30 Terrain3, otherwise Terrain2.
-			if( start.t < 10 )
+			if( start.terrainPick < 10 )
 			{
 				terrain = Terrain1;
 			}
-			else if( start.t < 20 )
+			else if( start.terrainPick < 20 )
 			{
 				terrain = Terrain4;
 			}
-			else if( start.t < 30 )
+			else if( start.terrainPick < 30 )
 			{
 				terrain = Terrain3;
 			}

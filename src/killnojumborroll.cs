@@ -29,10 +29,10 @@ public class killnojumborroll : MonoBehaviour
 		}
 	}
 
-	public virtual System.Collections.IEnumerator OnTriggerEnter(Collider o)
+	public virtual System.Collections.IEnumerator OnTriggerEnter(Collider other)
 	{
-		Debug.Log(o.gameObject.transform.name);
-		if (o.gameObject.transform.name == "Bip001")
+		Debug.Log(other.gameObject.transform.name);
+		if (other.gameObject.transform.name == "Bip001")
 		{
 			// Only a hit while neither "jump" nor "roll1" is playing kills; either animation lets
 			// the runner pass.

@@ -26,10 +26,10 @@ public class killnoroll : MonoBehaviour
 		}
 	}
 
-	public virtual System.Collections.IEnumerator OnTriggerEnter(Collider o)
+	public virtual System.Collections.IEnumerator OnTriggerEnter(Collider other)
 	{
-		Debug.Log(o.gameObject.transform.name);
-		if (o.gameObject.transform.name == "Bip001")
+		Debug.Log(other.gameObject.transform.name);
+		if (other.gameObject.transform.name == "Bip001")
 		{
 			// Only a roll avoids this trap; a jump still kills here.
 			if (!soldier.animation.IsPlaying("roll1"))

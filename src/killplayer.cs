@@ -6,12 +6,12 @@ public class killplayer : MonoBehaviour
 {
 	public Transform cam;
 
-	public virtual void OnTriggerEnter(Collider o)
+	public virtual void OnTriggerEnter(Collider other)
 	{
-		Debug.Log(o.gameObject.transform.name);
+		Debug.Log(other.gameObject.transform.name);
 		// Any collider whose name starts with "ob" kills at once, with no jump or roll check and
 		// no delay.
-		if (o.gameObject.transform.name.StartsWith("ob"))
+		if (other.gameObject.transform.name.StartsWith("ob"))
 		{
 			cam.animation.Play("cam");
 			audio.Play();

@@ -8,7 +8,7 @@ public class start : MonoBehaviour
 	[System.NonSerialized]
 	public static int pos;
 	[System.NonSerialized]
-	public static int t;
+	public static int terrainPick;
 	[System.NonSerialized]
 	public static int npos;
 	public TextMesh tap;
@@ -52,7 +52,7 @@ public class start : MonoBehaviour
 			a.active = false;
 			cam.animation.Stop();
 			this.audio.volume = 0.4f;
-			t = UnityEngine.Random.Range(0, 40);
+			terrainPick = UnityEngine.Random.Range(0, 40);
 			taps = false;
 			npos = 20;
 			plane.transform.localPosition = new Vector3(0, 0.1879857f, 1.380944f);
@@ -85,7 +85,7 @@ public class start : MonoBehaviour
 				}
 			}
 		}
-		Touch touch2;
+		Touch driveTouch;
 		if (pos == 1)
 		{
 			if (npos == 1)
@@ -103,10 +103,10 @@ public class start : MonoBehaviour
 			}
 			if (Input.touchCount > 0)
 			{
-				touch2 = Input.touches[0];
-				if (touch2.position.x > Screen.width / 2)
+				driveTouch = Input.touches[0];
+				if (driveTouch.position.x > Screen.width / 2)
 				{
-					if (touch2.phase == TouchPhase.Stationary || touch2.phase == TouchPhase.Moved)
+					if (driveTouch.phase == TouchPhase.Stationary || driveTouch.phase == TouchPhase.Moved)
 					{
 						a.active = true;
 						taps = true;
@@ -116,7 +116,7 @@ public class start : MonoBehaviour
 							speed = speed + 0.125f;
 						}
 					}
-					if (touch2.phase == TouchPhase.Ended)
+					if (driveTouch.phase == TouchPhase.Ended)
 					{
 						a.active = false;
 						taps = false;
@@ -124,7 +124,7 @@ public class start : MonoBehaviour
 				}
 				else
 				{
-					if (touch2.phase == TouchPhase.Stationary || touch2.phase == TouchPhase.Moved)
+					if (driveTouch.phase == TouchPhase.Stationary || driveTouch.phase == TouchPhase.Moved)
 					{
 						taps = false;
 						if (speed > 25)
@@ -134,7 +134,7 @@ public class start : MonoBehaviour
 							speed = speed - 1.5f;
 						}
 					}
-					if (touch2.phase == TouchPhase.Ended)
+					if (driveTouch.phase == TouchPhase.Ended)
 					{
 						speed = 30;
 					}
@@ -163,7 +163,7 @@ public class start : MonoBehaviour
 			// pos becomes 2.
 			hs = UnityBuiltins.parseInt(this.transform.position.z);
 		}
-		Touch touch3;
+		Touch homeTouch;
 		if (pos == 2)
 		{
 			// npos 2 runs this once; npos 11 then waits for a tap.
@@ -190,10 +190,10 @@ public class start : MonoBehaviour
 			}
 			if (Input.touchCount > 0 && npos == 11)
 			{
-				touch3 = Input.touches[0];
-				if (touch3.phase == TouchPhase.Began)
+				homeTouch = Input.touches[0];
+				if (homeTouch.phase == TouchPhase.Began)
 				{
-					if (touch3.position.y <= Screen.height * 2 / 3)
+					if (homeTouch.position.y <= Screen.height * 2 / 3)
 					{
 						npos = 0;
 						pos = 0;

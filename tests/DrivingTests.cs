@@ -152,7 +152,7 @@ public class DrivingTests
 		var game = NewDrive();
 		game.Run("tap 300 300");
 		var templates = Enumerable.Range(1, 4).Select(i => Engine.objects.First(o => o.name == "Terrain" + i)).ToList();
-		var shown = templates[start.t < 10 ? 0 : start.t < 20 ? 3 : start.t < 30 ? 2 : 1];
+		var shown = templates[start.terrainPick < 10 ? 0 : start.terrainPick < 20 ? 3 : start.terrainPick < 30 ? 2 : 1];
 		Assert.Equal(new[] { shown }, templates.Where(o => o.active));
 		Assert.Equal(new[] { 200f }, Game.Copies(shown.name).Select(o => o.transform.position.z));
 		start.speed = 100;
