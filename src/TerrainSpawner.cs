@@ -71,7 +71,7 @@ public class TerrainSpawner : UnityEngine.MonoBehaviour
 		// each new one sits 200 further along z.
 		if( TerrainCount < 1 && start.pos == 1 )
 		{
-			UnityEngine.Transform spawned = ((UnityEngine.Transform)(UnityEngine.Object.Instantiate( terrain, new UnityEngine.Vector3( terrain.transform.position.x, terrain.transform.position.y, TerrainGap ), UnityEngine.Quaternion.Euler( 0, 0, 0 ) )));
+			UnityEngine.Transform spawned = ((UnityEngine.Transform)(UnityEngine.Object.Instantiate( terrain, new UnityEngine.Vector3( terrain.transform.position.x, terrain.transform.position.y, TerrainGap ), UnityEngine.Quaternion.identity )));
 			spawned.gameObject.active = true;
 			TerrainGap += 200;
 			TerrainCount++;

@@ -104,9 +104,7 @@ public class gesturedetection2 : MonoBehaviour
 				this.startPos = t.position;
 				break;
 			case TouchPhase.Moved:
-				float swipeTime = Time.time - this.startTime;
 				float swipeDistance = (t.position - this.startPos).magnitude;
-				Vector2 endPos = t.position;
 				// The first matching check sets moving, so a jump or roll wins over a lane change
 				// when both fit.
 				if ((Mathf.Abs(t.position.x - this.startPos.x) < this.comfortZoneVerticalSwipe) && (swipeDistance > this.minSwipeDistance) && (Mathf.Sign(t.position.y - this.startPos.y) > 0) && (this.moving == false))

@@ -28,34 +28,34 @@ public class pictur : MonoBehaviour
 			{
 				// Range(0, 100) returns 0..99, so each of the five pictures has a 20% chance and
 				// the k < 100 branch always matches.
-				int k = UnityEngine.Random.@Range(0, 100);
+				int k = UnityEngine.Random.Range(0, 100);
 				if (k < 20)
 				{
-					c = (Transform)Instantiate(p1, new Vector3(0, 0, 0), Quaternion.Euler(0, 0, 0));
+					c = (Transform)Instantiate(p1, new Vector3(0, 0, 0), Quaternion.identity);
 				}
 				else
 				{
 					if (k < 40)
 					{
-						c = (Transform)Instantiate(p5, new Vector3(0, 0, 0), Quaternion.Euler(0, 0, 0));
+						c = (Transform)Instantiate(p5, new Vector3(0, 0, 0), Quaternion.identity);
 					}
 					else
 					{
 						if (k < 60)
 						{
-							c = (Transform)Instantiate(p2, new Vector3(0, 0, 0), Quaternion.Euler(0, 0, 0));
+							c = (Transform)Instantiate(p2, new Vector3(0, 0, 0), Quaternion.identity);
 						}
 						else
 						{
 							if (k < 80)
 							{
-								c = (Transform)Instantiate(p3, new Vector3(0, 0, 0), Quaternion.Euler(0, 0, 0));
+								c = (Transform)Instantiate(p3, new Vector3(0, 0, 0), Quaternion.identity);
 							}
 							else
 							{
 								if (k < 100)
 								{
-									c = (Transform)Instantiate(p4, new Vector3(0, 0, 0), Quaternion.Euler(0, 0, 0));
+									c = (Transform)Instantiate(p4, new Vector3(0, 0, 0), Quaternion.identity);
 								}
 							}
 						}
