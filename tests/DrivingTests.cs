@@ -20,7 +20,7 @@ public class DrivingTests
 		return new Game();
 	}
 
-	// The driving jobs without the runner, whom the traps would kill at z 60.
+	// The driving game without the runner, whom the traps would kill at z 60.
 	static Game NewDrive(string prefs = null)
 	{
 		var game = NewGame(prefs);
